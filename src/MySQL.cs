@@ -86,8 +86,6 @@ namespace 切换器控制软件
          OleDbCommand command = new OleDbCommand(SQLstr, My_con);
          SDA.SelectCommand = command;
          SDA.Fill(DT);
-         SDA.Dispose();
-         command.Dispose();
          MySQL.con_close();
      }
 
