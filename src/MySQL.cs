@@ -91,8 +91,10 @@ namespace 切换器控制软件
 
      public static void Updata_sql()               
      {
+         SDA.SelectCommand.Connection = getcon();
          OleDbCommandBuilder Triminfo = new OleDbCommandBuilder(SDA);
          SDA.Update(DT);
+         MySQL.con_close();
      }
 
 

@@ -89,6 +89,7 @@ namespace 切换器控制软件
         {
             建表("t_save");
             表格("select * from t_save");
+            MySQL.My_con.ConnectionString = "";//真的 OLE DB 连接释放后没有连接串
             MySQL.DT.Rows[0]["name"] = "改";
             MySQL.Updata_sql();
             Assert.True(MySQL.ExecuteReader("select * from t_save where id = 1 and name = '改'"));
