@@ -46,8 +46,7 @@ namespace 切换器控制软件
          getcon();
          OleDbCommand com = My_con.CreateCommand();
          com.CommandText = SQLstr;
-         OleDbDataReader objread = com.ExecuteReader();
-         return objread;
+         return com.ExecuteReader();
      }
 
      public static void getsqlcom(string SQLstr)
@@ -92,7 +91,7 @@ namespace 切换器控制软件
      public static void Updata_sql()               
      {
          SDA.SelectCommand.Connection = getcon();
-         OleDbCommandBuilder Triminfo = new OleDbCommandBuilder(SDA);
+         new OleDbCommandBuilder(SDA);//为 SDA 生成更新命令
          SDA.Update(DT);
          MySQL.con_close();
      }
@@ -133,8 +132,7 @@ namespace 切换器控制软件
          {
              OleDbCommand cmd = new OleDbCommand();
              PrepareCommand(cmd, conn, cmdText);//准备查询命令
-             int resultNum = cmd.ExecuteNonQuery();
-             return (resultNum);
+             return cmd.ExecuteNonQuery();
          }
 
      }
@@ -146,8 +144,7 @@ namespace 切换器控制软件
          {
              OleDbCommand cmd = new OleDbCommand();
              PrepareCommand(cmd, conn, cmdText);//准备命令
-             OleDbDataReader objRdr = cmd.ExecuteReader();
-             return objRdr.Read();
+             return cmd.ExecuteReader().Read();
          }
      }
 
