@@ -72,10 +72,10 @@ namespace 切换器控制软件
      {
          getcon();
          OleDbCommand com = new OleDbCommand(tempStrSQL, My_con);
-         int MM = com.ExecuteNonQuery();
+         int resultNum = com.ExecuteNonQuery();
          com.Dispose();
          MySQL.con_close();
-         return MM;
+         return resultNum;
      }
 
      public static void Bind_sql(string SQLstr)
